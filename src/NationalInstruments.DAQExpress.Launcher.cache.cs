@@ -115,13 +115,13 @@ public static class CachingStub0
     public static Func<ComposablePartDefinition, IDictionary<string, object>, ExportDefinition> ExportDefinitionFactory;
     public static Func<ComposablePartDefinition, IDictionary<string, object>, ImportDefinition> ImportDefinitionFactory;
     public static Func<IDictionary<string, object>, Func<ComposablePartDefinition, IEnumerable<ImportDefinition>>, Func<ComposablePartDefinition, IEnumerable<ExportDefinition>>, ComposablePartDefinition> PartDefinitionFactory;
-    internal static ExportDefinition CreateExportDefinition(ComposablePartDefinition port, IDictionary<string, object> pmd)
+    internal static ExportDefinition CreateExportDefinition(ComposablePartDefinition part, IDictionary<string, object> pmd)
     {
-        return ExportDefinitionFactory(port, pmd);
+        return ExportDefinitionFactory(part, pmd);
     }
-    internal static ImportDefinition CreateImportDefinition(ComposablePartDefinition pip, IDictionary<string, object> pmd)
+    internal static ImportDefinition CreateImportDefinition(ComposablePartDefinition part, IDictionary<string, object> pmd)
     {
-        return ImportDefinitionFactory(pip, pmd);
+        return ImportDefinitionFactory(part, pmd);
     }
     internal unsafe static ComposablePartDefinition CreatePartDefinition(IDictionary<string, object> ppmd, IntPtr pimport, IntPtr pexport)
     {
